@@ -242,9 +242,7 @@ namespace Landfall.TABS
 				// The chained assignment writes the same value to vocalRef twice, so the outcome
 				// equals a single assignment.
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("acf22d38-c3c6-4461-8cd4-92f80aec8bf1")).vocalRef;
-				// This chain ends with deathRef set to the other unit's attack voice, not its
-				// death sound, and vocalRef is rewritten with the same value.
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("acf22d38-c3c6-4461-8cd4-92f80aec8bf1")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("acf22d38-c3c6-4461-8cd4-92f80aec8bf1")).deathRef;
 				unit.footRef = database.GetUnitByGUID(new System.Guid("acf22d38-c3c6-4461-8cd4-92f80aec8bf1")).footRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[43], unit.Entity.Name, 7);
 			}
@@ -270,7 +268,7 @@ namespace Landfall.TABS
 				unit.health = 200f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[43], unit.Entity.Name, 7);
 			}
 			if (unit.Entity.Name == "Stake Wielder")
@@ -291,10 +289,9 @@ namespace Landfall.TABS
 				unit.forceCost = 450;
 				unit.health = 250f;
 				unit.screamWhenAttack = true;
-				// Attack and death sounds come from two different units here, but deathRef still
-				// gets that second unit's attack voice because of the chain.
+				// Attack and death sounds come from two different units here.
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("ca80b521-6621-49c8-bbf9-c4fb9e1e881f")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("d3687fe4-7593-478d-9921-fe455b708459")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("d3687fe4-7593-478d-9921-fe455b708459")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[49], unit.Entity.Name, 7);
 			}
 			if (unit.Entity.Name == "Acrobat")
@@ -314,7 +311,7 @@ namespace Landfall.TABS
 				unit.health = 80f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("d3687fe4-7593-478d-9921-fe455b708459")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("d3687fe4-7593-478d-9921-fe455b708459")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("d3687fe4-7593-478d-9921-fe455b708459")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[46], unit.Entity.Name, 7);
 			}
 
@@ -336,7 +333,7 @@ namespace Landfall.TABS
 				unit.health = 200f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("6d89b150-3bd8-40b0-98eb-02ff66ee29a5")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[43], unit.Entity.Name, 7);
 			}
 			// This name must match the string passed to CreateNewUnit exactly, including case, or
@@ -358,7 +355,7 @@ namespace Landfall.TABS
 				unit.balanceMultiplier = 9999f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[13], unit.Entity.Name, 7);
 			}
 			// This block is identical to the one above except for the weapon.
@@ -379,7 +376,7 @@ namespace Landfall.TABS
 				unit.balanceMultiplier = 9999f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[13], unit.Entity.Name, 7);
 			}
 			if (unit.Entity.Name == "Sword and Shield")
@@ -399,7 +396,7 @@ namespace Landfall.TABS
 				unit.health = 150f;
 				unit.screamWhenAttack = true;
 				unit.vocalRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
-				unit.deathRef = unit.vocalRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).vocalRef;
+				unit.deathRef = database.GetUnitByGUID(new System.Guid("7e72dc06-d29b-4420-82b1-9e022eab45aa")).deathRef;
 				UManager.AddUnitToFaction(unit, database.IconsFerned[49], unit.Entity.Name, 7);
 			}
 			if (unit.Entity.Name == "Duelist")
