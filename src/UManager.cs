@@ -35,14 +35,13 @@ namespace Landfall.TABS
 		/// <summary>
 		/// Copies the unit of baseGuid under a new entity of that name and adds it to the database.
 		/// </summary>
-		public static UnitBlueprint CreateNewUnit(string name, string baseGuid)
+		public static void CreateNewUnit(string name, string baseGuid)
 		{
 			LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
 			UnitBlueprint unit = Object.Instantiate(database.GetUnitByGUID(new System.Guid(baseGuid)));
 			unit.Entity = new DatabaseEntity { Name = name, GUID = System.Guid.NewGuid() };
 			database.Units.Add(unit);
 			dico[name] = unit;
-			return unit;
 		}
 
 		/// <summary>
