@@ -11,9 +11,9 @@ using UnityEngine;
 public static class Battle
 {
 	/// <summary>The units the mod reads by GUID; e255e083 is the base of its custom units.</summary>
-	public static readonly string[] Donors = { "d3b99ef3-7a37-41f2-b67e-a4900e1bb5a4", "eb2ab05a-aad8-49bd-85a5-bb7662eb5618", "c0c16c86-6f99-440e-9279-7a4aa6c3cbd4", "acf22d38-c3c6-4461-8cd4-92f80aec8bf1", "ca80b521-6621-49c8-bbf9-c4fb9e1e881f", "6d89b150-3bd8-40b0-98eb-02ff66ee29a5", "d3687fe4-7593-478d-9921-fe455b708459", "7e72dc06-d29b-4420-82b1-9e022eab45aa", "f27c9404-4d2e-4c30-94c9-c0c8fcd0f92e", "611c3096-69e7-47f0-92af-6c0c08e64cb2", "ac0741db-5734-4f60-aa61-59b4fbcca547", "e255e083-7421-4353-9fbd-48435bf6e396" };
+	private static readonly string[] Donors = { "d3b99ef3-7a37-41f2-b67e-a4900e1bb5a4", "eb2ab05a-aad8-49bd-85a5-bb7662eb5618", "c0c16c86-6f99-440e-9279-7a4aa6c3cbd4", "acf22d38-c3c6-4461-8cd4-92f80aec8bf1", "ca80b521-6621-49c8-bbf9-c4fb9e1e881f", "6d89b150-3bd8-40b0-98eb-02ff66ee29a5", "d3687fe4-7593-478d-9921-fe455b708459", "7e72dc06-d29b-4420-82b1-9e022eab45aa", "f27c9404-4d2e-4c30-94c9-c0c8fcd0f92e", "611c3096-69e7-47f0-92af-6c0c08e64cb2", "ac0741db-5734-4f60-aa61-59b4fbcca547", "e255e083-7421-4353-9fbd-48435bf6e396" };
 	/// <summary>Units by the names the mod edits, and one that no edit names.</summary>
-	public static readonly string[] Named = { "Rock Thrower", "Fencer", "Duelist", "Witch", "Zombie Slave", "Axe Thrower", "Peasant" };
+	private static readonly string[] Named = { "Rock Thrower", "Fencer", "Duelist", "Witch", "Zombie Slave", "Axe Thrower", "Peasant" };
 	private static readonly int[] Ranged = { 3, 9, 14, 18, 35, 48 };
 
 	public static LandfallUnitDatabase BuildDatabase()
