@@ -821,6 +821,11 @@ namespace Landfall.TABS
 
 		}
 
+		/// <summary>
+		/// The blueprints whose skin EventsAfterSpawn has tinted, so that each is tinted once.
+		/// </summary>
+		private static HashSet<UnitBlueprint> tinted = new HashSet<UnitBlueprint>();
+
 	    /// <summary>
 	    /// Called After unit is spawned into game
 	    /// </summary>
@@ -832,9 +837,12 @@ namespace Landfall.TABS
 		{
 			if (unit.Entity.Name == "Zombie Slave")
 			{
-				// This changes the skin colour on the shared blueprint, not the spawned unit, so
-				// each spawn darkens it by another 30% towards black.
-				unit.skinColor = Color.Lerp(unit.skinColor, Color.black, 0.3f);
+				// This changes the skin colour on the shared blueprint, not the spawned unit, so it
+				// is darkened 30% towards black once, by the first spawn.
+				if (tinted.Add(unit))
+				{
+					unit.skinColor = Color.Lerp(unit.skinColor, Color.black, 0.3f);
+				}
 				// Each Zombie Slave is killed after 25 seconds and sinks on death, so summoned
 				// zombies do not pile up.
 				unitObject.AddComponent<KillAfterSeconds>().seconds = 25f;
@@ -842,9 +850,11 @@ namespace Landfall.TABS
 			}
 			if (unit.Entity.Name == "Witch")
 			{
-				// This also changes the shared blueprint, moving the colour halfway to grey on
-				// every spawn.
-				unit.skinColor = Color.Lerp(unit.skinColor, Color.gray, 0.5f);
+				// This also changes the shared blueprint, moving the colour halfway to grey once.
+				if (tinted.Add(unit))
+				{
+					unit.skinColor = Color.Lerp(unit.skinColor, Color.gray, 0.5f);
+				}
 			}
 			if (unit.Entity.Name == "Da Vinchi Tank")
 			{
@@ -865,7 +875,10 @@ namespace Landfall.TABS
 			}
 			if (unit.Entity.Name == "Possessed Body")
 			{
-				unit.skinColor = Color.Lerp(unit.skinColor, Color.gray, 0.5f);
+				if (tinted.Add(unit))
+				{
+					unit.skinColor = Color.Lerp(unit.skinColor, Color.gray, 0.5f);
+				}
 				unitObject.GetComponent<Unit>().data.canFall = false;
 				// One weapon index from this list is picked at random, each equally likely since
 				// Random.Range with ints excludes the upper bound.

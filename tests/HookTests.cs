@@ -116,11 +116,18 @@ public class HookTests
 	public void EventsAfterSpawnMarkZombiesAndSteadyFencers()
 	{
 		UnitBlueprint zombie = Loaded.Unit("Zombie Slave");
-		Color before = zombie.skinColor;
+		UnitBlueprint witch = Loaded.Unit("Witch");
 		GameObject zombieObject = Battle.SpawnUnit(zombie, Team.Red);
 		Assert.Equal(25f, zombieObject.GetComponent<KillAfterSeconds>().seconds);
 		Assert.NotNull(zombieObject.GetComponent<SinkOnDeath>());
-		Assert.Equal(before.r * 0.7f, zombie.skinColor.r, 4);
+		// Each unit of the example's database starts with the Peasant's skin, tinted once however
+		// often it spawns.
+		Battle.SpawnUnit(zombie, Team.Red);
+		Battle.SpawnUnit(witch, Team.Red);
+		Battle.SpawnUnit(witch, Team.Red);
+		Color skin = Loaded.Unit("Peasant").skinColor;
+		Assert.Equal(skin.r * 0.7f, zombie.skinColor.r, 4);
+		Assert.Equal((skin.r + 0.5f) / 2f, witch.skinColor.r, 4);
 		Assert.True(zombieObject.GetComponent<Unit>().data.canFall);
 		Assert.False(Battle.SpawnUnit(Loaded.Unit("Fencer"), Team.Red).GetComponent<Unit>().data.canFall);
 	}
